@@ -102,6 +102,7 @@ namespace ZzzzZzz
         public FullTrackzTriz(FullTrackz ftz)
         {
             CanSec = ftz.CanSec;
+            CkWall = ftz.CkWall;
             FName = ftz.FName;
             Grass = ftz.Grass;
             Idenz = ftz.Idenz;

@@ -106,14 +106,13 @@ namespace ZzzzZzz
 
 
         /// <summary>
-        /// Compares the backing fields, not the property. A triangle whose minimum was never read
-        /// or set compares as 0, so read LapPercentMin before sorting.
+        /// Orders triangles by LapPercentMin.
         /// </summary>
         public int CompareTo(TrPointsTriangle other)
         {
-            if (other._LapPercentMin < _LapPercentMin)
+            if (other.LapPercentMin < LapPercentMin)
                 return 1;
-            else if (other._LapPercentMin == _LapPercentMin)
+            else if (other.LapPercentMin == LapPercentMin)
                 return 0;
             else
                 return -1;

@@ -71,4 +71,10 @@ namespace ZzzzZzz
     {
         public Слова() { }
     }
+
+    [Serializable()]
+    public class Машины
+    {
+        public Машины() { }
+    }
 }
