@@ -43,9 +43,9 @@ namespace ZzzzZzz
         /// The name is stored only in encoded form through STAT.EnterFixed, and an empty value
         /// stays empty. pFName is NonSerialized, so the name does not survive serialization.
         /// </summary>
-        public string FName { get { return STAT.DeEnterFixed(pFName); } set { if (value.Length > 0) pFName = STAT.EnterFixed(value); else pFName = ""; value = ""; } }
+        public string FName { get { return STAT.DeEnterFixed(pFName); } set { if (value.Length > 0) pFName = STAT.EnterFixed(value); else pFName = ""; } }
 
-        public string XeXe { get { return STAT.DeEnterFixed(pXeXe); } set { if (value.Length > 0) pXeXe = STAT.EnterFixed(value); else pXeXe = ""; value = ""; } }
+        public string XeXe { get { return STAT.DeEnterFixed(pXeXe); } set { if (value.Length > 0) pXeXe = STAT.EnterFixed(value); else pXeXe = ""; } }
 
         [NonSerialized()]
         bool _mark;

@@ -22,7 +22,6 @@ namespace ZzzzZzz
                 if (value >=0)
                 ШТрасса = STAT.EnterNonFixed(РандПароль24, РандПароль08, value.ToString());
                 else   ШТрасса =  "";
-                value = -1;
             }
         }
         public string ИмяТрассы = "";
@@ -39,7 +38,6 @@ namespace ZzzzZzz
                 if (value > -1)
                ШНомерТрассы = STAT.EnterNonFixed(РандПароль24, РандПароль08, value.ToString());
                 else ШНомерТрассы =  "";
-                value = -1;
             }
         }
         /// <summary>

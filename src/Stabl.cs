@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System;
-using System.Diagnostics;
 using System.Drawing;
 
 namespace ZzzzZzz

@@ -41,8 +41,8 @@ namespace ZzzzZzz
         /// <summary>
         /// Stored encoded. A failure to encode or decode gives an empty string instead of throwing.
         /// </summary>
-        public string userid { get { try { return STAT.DeEnterFixed(Шuserid); } catch { return ""; } } set { try { if (value.Length > 0)Шuserid = STAT.EnterFixed(value); else Шuserid = ""; } catch { Шuserid = ""; } value = ""; } }
-        public string userNick { get { try { return STAT.DeEnterFixed(ШuserNick); } catch { return ""; } } set { try { if (value.Length > 0)ШuserNick = STAT.EnterFixed(value); else ШuserNick = ""; } catch { ШuserNick = ""; } value = ""; } }
+        public string userid { get { try { return STAT.DeEnterFixed(Шuserid); } catch { return ""; } } set { try { if (value.Length > 0)Шuserid = STAT.EnterFixed(value); else Шuserid = ""; } catch { Шuserid = ""; } } }
+        public string userNick { get { try { return STAT.DeEnterFixed(ШuserNick); } catch { return ""; } } set { try { if (value.Length > 0)ШuserNick = STAT.EnterFixed(value); else ШuserNick = ""; } catch { ШuserNick = ""; } } }
 
         /// <summary>
         /// NonSerialized, so this list comes back null after deserialization and is not rebuilt by
