@@ -415,7 +415,7 @@ namespace ZzzzZzz
                 return;
             }
 
-            ParMaz2(info, context);
+            ReadByMemberCount(info, context);
         }
 
         /// <summary>
@@ -425,7 +425,7 @@ namespace ZzzzZzz
         /// passes is "&gt; 11", which reads Z_Lev_Cen_Nis and stops before the _Camera* names. The
         /// conditions must stay in step with the AddValue order in GetObjectData.
         /// </summary>
-        private void ParMaz2(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        private void ReadByMemberCount(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
         {
             int isSaveCamera = 0;
 
