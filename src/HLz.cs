@@ -359,7 +359,7 @@ namespace ZzzzZzz
 
         /// <summary>
         /// Static, so it applies to every ParMaz serialized in the process. Switching it off writes
-        /// 12 members instead of 18.
+        /// 14 members instead of 20.
         /// </summary>
         [NonSerialized()]
         public static bool bSaveCamera = true;
@@ -420,7 +420,7 @@ namespace ZzzzZzz
 
         /// <summary>
         /// Each value is read only when MemberCount is above its position plus possibleAddCount
-        /// minus isSaveCamera. Example: a full 18-member record passes every check. A 12-member
+        /// minus isSaveCamera. Example: a full 20-member record passes every check. A 12-member
         /// record sets isSaveCamera to 2, so the first check becomes "&gt; 0". The last check that
         /// passes is "&gt; 11", which reads Z_Lev_Cen_Nis and stops before the _Camera* names. The
         /// conditions must stay in step with the AddValue order in GetObjectData.
@@ -429,7 +429,7 @@ namespace ZzzzZzz
         {
             int isSaveCamera = 0;
 
-            // 6 and 12 are counts that GetObjectData itself never produces (it writes 12 or 18).
+            // 6 and 12 are counts that GetObjectData itself never produces (it writes 14 or 20).
             // Any new layout must keep this test in mind.
             if (info.MemberCount == 6 || info.MemberCount == 12)
                 isSaveCamera = 2;
